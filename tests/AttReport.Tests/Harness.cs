@@ -63,8 +63,8 @@ namespace AttReport.Tests
 	/// <summary>
 	/// Runs the program as Program.Main does on a UI thread of its own. Once the form shows,
 	/// the script drives it and the form is closed; meanwhile a timer answers each message box
-	/// (the next DialogResult given, else OK) and each file dialog (the next path given), and
-	/// keeps the messages' texts.
+	/// (after the next Action given, the next DialogResult given, else OK) and each file dialog
+	/// (the next path given), and keeps the messages' texts.
 	/// </summary>
 	internal sealed class Ui
 	{
@@ -104,6 +104,11 @@ namespace AttReport.Tests
 						.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { args });
 				}
 				catch (Exception ex) { error = error ?? ex; }
+				// Application.ExitThread (the CAD's close, File > Exit) ends the program without
+				// FormClosed: the process would end and free the tool's mutex, so this thread does.
+				Mutex mutex = (Mutex)typeof(FormMain).GetField("toolMutex", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				try { if (mutex != null) mutex.ReleaseMutex(); }
+				catch (ApplicationException) { }
 				answer.Dispose();
 				start.Dispose();
 				ui.Closed = true;
@@ -130,6 +135,7 @@ namespace AttReport.Tests
 				if (f.GetType().Name == "MessageBoxForm" && f.Visible && !f.InvokeRequired)
 				{
 					Messages.Add((string)Field(f, "msgbox_text"));
+					if (answers.Count > 0 && answers.Peek() is Action) ((Action)answers.Dequeue())();
 					f.DialogResult = answers.Count > 0 && answers.Peek() is DialogResult ? (DialogResult)answers.Dequeue() : DialogResult.OK;
 					return;
 				}
@@ -162,6 +168,12 @@ namespace AttReport.Tests
 			return method.Invoke(target, args);
 		}
 
+		/// <summary>Double-clicks a cell of the grid.</summary>
+		public void DoubleClick(int field, dataType row)
+		{
+			Do("dataGridView1_CellDoubleClick", Form, new DataGridViewCellEventArgs(field, (int)row));
+		}
+
 		/// <summary>A private handler of the form, called as its event would call it.</summary>
 		public object Do(string handler, params object[] args)
 		{
@@ -173,10 +185,10 @@ namespace AttReport.Tests
 			return (T)Field(Form, name);
 		}
 
-		/// <summary>The grid's cell of a field (column) and row.</summary>
+		/// <summary>The grid's cell of a field (column) and row; an empty cell shows "No".</summary>
 		public object Cell(int field, dataType row)
 		{
-			return Get<DataGridView>("dataGridView1")[field, (int)row].FormattedValue;
+			return Get<DataGridView>("dataGridView1")[field, (int)row].Value ?? "No";
 		}
 
 		/// <summary>Chooses field no (1-based) and gives it a type as the user does.</summary>

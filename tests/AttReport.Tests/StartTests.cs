@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,12 +48,35 @@ namespace AttReport.Tests
 		}
 
 		[Fact]
-		public void NoDrawingOpenIsReportedAndEndsTheProgram()
+		public void StartErrorsAreReportedAndEndTheProgram()
 		{
-			using (new Session("project\t*NONAME*", "mode\tfile"))
+			using (Session s = new Session("project\t*NONAME*", "mode\tfile"))
 			{
-				Ui ui = Ui.Run(new string[0], null);
-				Assert.Equal(new[] { "図面が開かれていません。" }, ui.Messages);
+				Assert.Equal(new[] { "図面が開かれていません。" }, Ui.Run(new string[0], null).Messages);
+				File.WriteAllLines(s.Drawing, new[] { "project\t*NONAME*", "mode\tproject", "window\tA.Wnd" });
+				Assert.Equal(new[] { "プロジェクトが開かれていません。" }, Ui.Run(new string[0], null).Messages);
+				s.End();
+				Assert.Equal(new[] { "MicroGDSが起動されていません。" }, Ui.Run(new string[0], null).Messages);
+			}
+		}
+
+		[Fact]
+		public void EndingTheCadSessionClosesTheProgram()
+		{
+			using (Session s = new Session(Drawing))
+			{
+				bool closed = false;
+				Ui.Run(new string[0], u =>
+				{
+					s.End();
+					for (int i = 0; i < 100 && !closed; i++)
+					{
+						Application.DoEvents();
+						Thread.Sleep(50);
+						closed = u.Form.IsDisposed || !u.Form.Visible;
+					}
+				});
+				Assert.True(closed);
 			}
 		}
 
