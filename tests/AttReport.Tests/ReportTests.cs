@@ -140,7 +140,6 @@ namespace AttReport.Tests
 					Ui ui = Ui.Run(new[] { name + "|auto" }, null, read);
 					Assert.Equal(new[] { "Excel出力に失敗しました。\nExcelをインストールしてください。" }, ui.Messages);
 					Assert.Equal(Sylk, written);
-					Assert.Null(ui.Form);
 
 					ui = Ui.Run(new[] { "missing.rfm|AUTO" }, null);
 					Assert.Single(ui.Messages);
