@@ -70,7 +70,6 @@ namespace AttReport.Tests
 	{
 		public readonly List<string> Messages = new List<string>();
 		public FormMain Form;
-		public bool Closed;
 		private readonly Queue<object> answers;
 
 		private Ui(object[] answers)
@@ -111,7 +110,6 @@ namespace AttReport.Tests
 				catch (ApplicationException) { }
 				answer.Dispose();
 				start.Dispose();
-				ui.Closed = true;
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();

@@ -44,7 +44,7 @@ namespace AttReport.Properties
 		}
 
 		/// <summary>
-		///   すべてについて、現在のスレッドの CurrentUICulture プロパティをオーバーライドします
+		///   このリソース クラスを使用するすべてのリソース参照に対して、
 		///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
 		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
