@@ -104,9 +104,10 @@ namespace Informatix.MGDS
 		private static bool WndScan(string pattern, out string name)
 		{
 			List<Drawing.Window> wnds = Dwg.Windows;
+			System.Text.RegularExpressions.Regex re = Drawing.Pattern(pattern);
 			while (++wndPos < wnds.Count)
 			{
-				if (Drawing.Pattern(pattern).IsMatch(wnds[wndPos].Name))
+				if (re.IsMatch(wnds[wndPos].Name))
 				{
 					name = wnds[wndPos].Name;
 					return true;
