@@ -111,7 +111,7 @@ namespace AttReport
 			InitializeComponent();
 			Icon = AttReport.Properties.Resources.Icon;
 
-			// All arguments are joined with no separator, so a path split by spaces into several
+			// All arguments are joined with a space, so a path split at its spaces into several
 			// arguments is put back together. The expected form is "path|mode".
 			string command = String.Empty;
 			if (args.Length > 0)
@@ -119,6 +119,7 @@ namespace AttReport
 				command = String.Empty;
 				foreach (string file in args)
 				{
+					if (command != String.Empty) command += " ";
 					command += file;
 				}
 			}
@@ -618,6 +619,8 @@ namespace AttReport
 				}
 
 				dtlList.Clear();
+				// Setting NumOfField above recounted the sort keys of the old fields.
+				SortCount = 0;
 
 				for (c = 1; c <= numOfField; c++)
 				{
@@ -1043,6 +1046,8 @@ namespace AttReport
 							// A new Link field defaults to the layer link only.
 							lList = "L";
 							_chkLink_1.Checked = true;
+							_chkLink_2.Checked = false;
+							_chkLink_3.Checked = false;
 						}
 						fraLink.Visible = true;
 						DataContents.Text = lList;

@@ -48,6 +48,12 @@ namespace AttReport.Tests
 					Assert.Equal("R:floor", f.DataContents.Text);
 					Assert.Equal("floor", f.cboAtt.Text);
 
+					u.SetField(2, "L", 11);
+					f._chkLink_2.Checked = true;
+					u.SetField(3, "L", 11);
+					Assert.False(f._chkLink_2.Checked);
+					Assert.Equal(new object[] { "L/O", "L" }, new[] { u.Cell(1, dataType.Content), u.Cell(2, dataType.Content) });
+
 					f.NumOfField.Text = "0";
 					Assert.Equal("1", f.NumOfField.Text);
 					Assert.Equal(1, u.Get<DataGridView>("dataGridView1").ColumnCount);
@@ -115,7 +121,7 @@ namespace AttReport.Tests
 					"Header(3)=面積", "Type(3)=面積,6", "Sort(3)=Yes", "Total(3)=Yes",
 					"Header(4)=F", "Type(4)=ファセット,2", "Data(4)=9", "Sort(4)=Yes",
 					"Header(5)=計", "Type(5)=計算,4", "Math(5)=1,3,2,2,3"), tools);
-				string other = s.File932("b.rfm", "[Field]", "NumOfField=1", "Header(1)=数", "Type(1)=カウント,5");
+				string other = s.File932("b.rfm", "[Field]", "NumOfField=3", "Header(1)=数", "Type(1)=カウント,5", "Sort(1)=Yes");
 				try
 				{
 					Ui ui = Ui.Run(new[] { name }, u =>
@@ -135,11 +141,13 @@ namespace AttReport.Tests
 
 						f.Header.Text = "変更";
 						u.Do("mnuOpen_Click");
-						Assert.Equal("1", f.NumOfField.Text);
-						Assert.Equal(new object[] { "数", "カウント", "自動計算", "No", "No" }, Column(u, 0));
+						Assert.Equal("3", f.NumOfField.Text);
+						Assert.Equal(new object[] { "数", "カウント", "自動計算", "Yes", "No" }, Column(u, 0));
 						Assert.True(f.EditLayOnly.Checked);
 						u.Do("mnuFile_Click");
 						Assert.False(f.mnuSave.Enabled);
+						u.DoubleClick(1, dataType.Sort);
+						Assert.Equal("Yes", u.Cell(1, dataType.Sort));
 					}, DialogResult.No, other);
 					Assert.Equal(new[] { "変更されたパラメータの保存がされていません。\nパラメータの保存を行いますか？" }, ui.Messages);
 				}

@@ -131,13 +131,13 @@ namespace AttReport.Tests
 		{
 			using (Session s = new Session(Drawing))
 			{
-				string name = "AttReportTest" + Guid.NewGuid().ToString("N") + ".rfm";
+				string name = "AttReport Test" + Guid.NewGuid().ToString("N") + ".rfm";
 				File.Copy(s.File932("f.rfm", Format), Path.Combine(Session.Tools, name));
 				try
 				{
 					string[] written = null;
 					Action read = () => written = File.ReadAllLines(Path.Combine(Session.Tools, "AttRep.slk"), Encoding.GetEncoding(932));
-					Ui ui = Ui.Run(new[] { name + "|auto" }, null, read);
+					Ui ui = Ui.Run((name + "|auto").Split(' '), null, read);
 					Assert.Equal(new[] { "Excel出力に失敗しました。\nExcelをインストールしてください。" }, ui.Messages);
 					Assert.Equal(Sylk, written);
 

@@ -7,8 +7,7 @@ namespace Informatix.MgFuncs
 	internal class Win32API
 	{
 		/// <summary>
-		/// Set by the EnumWindows callback and never cleared, so a handle found on an earlier call
-		/// persists into later calls.
+		/// Set by the EnumWindows callback and cleared before each enumeration in GetMgProcessInfo.
 		/// </summary>
 		private static IntPtr s_gdsWindowHandle;
 		private static int s_gdsThreadId;
@@ -45,6 +44,8 @@ namespace Informatix.MgFuncs
 			// call, so it can't be collected mid-enumeration.
 			EnumWindowsProc windows = new EnumWindowsProc(GetWindows);
 
+			s_gdsWindowHandle = IntPtr.Zero;
+			s_gdsThreadId = 0;
 			// The session ID travels as lParam and is compared with each window's process ID in
 			// GetWindows.
 			EnumWindows(windows, mgSessionID);
