@@ -274,14 +274,14 @@ namespace AttReport
 			{
 				// The text before "|" is the format file path. The text after it is the mode,
 				// where only "AUTO" (in any case) enables auto mode.
-				string[] tmp = command.Split('|');
-				if (tmp.Length > 0)
+				string[] parts = command.Split('|');
+				if (parts.Length > 0)
 				{
-					filePath = (tmp[0].Trim());
+					filePath = (parts[0].Trim());
 				}
-				if (tmp.Length > 1)
+				if (parts.Length > 1)
 				{
-					mode = tmp[1].Trim();
+					mode = parts[1].Trim();
 				}
 
 				SaveFileName = filePath;
@@ -632,9 +632,9 @@ namespace AttReport
 					// exactly two parts are skipped, so dtlList can end up shorter than the
 					// NumOfField value.
 					str = inifile.ReadString("Field", "Type(" + c + ")", ",0");
-					string[] tmpStr = str.Split(',');
+					string[] typeParts = str.Split(',');
 					int type;
-					if (tmpStr.Length == 2 && int.TryParse(tmpStr[1], out type))
+					if (typeParts.Length == 2 && int.TryParse(typeParts[1], out type))
 					{
 						dtl.Type = type;
 						dtl.Value = inifile.ReadString("Field", "Data(" + c + ")", " ");
@@ -833,13 +833,13 @@ namespace AttReport
 			try
 			{
 
-				string ret;
+				string styleName;
 				// ニーモニックを取得
-				bool ret2 = Cad.StyleScan(Style.IV_STY_MNEMONIC, out ret);
-				while (ret2)
+				bool found = Cad.StyleScan(Style.IV_STY_MNEMONIC, out styleName);
+				while (found)
 				{
-					mnemonics.Add(ret);
-					ret2 = Cad.StyleScanNext(Style.IV_STY_MNEMONIC, out ret);
+					mnemonics.Add(styleName);
+					found = Cad.StyleScanNext(Style.IV_STY_MNEMONIC, out styleName);
 				}
 
 				// 定義ごとに分類
@@ -895,11 +895,11 @@ namespace AttReport
 		}
 
 		/// <summary>
-		/// isFieldChenged is true when the editors should be filled from the stored field, for
+		/// isFieldChanged is true when the editors should be filled from the stored field, for
 		/// example when the user switches fields. When it is false, a type chosen by the user
 		/// starts with default content.
 		/// </summary>
-		private void ChangeDataType(bool isFieldChenged)
+		private void ChangeDataType(bool isFieldChanged)
 		{
 			paramChanged = true;
 
@@ -945,7 +945,7 @@ namespace AttReport
 				case (int)dType.Attrib: // [属性]の場合
 										// 属性部分表示
 					string attString;
-					if (isFieldChenged)
+					if (isFieldChanged)
 					{
 						attString = dtlList[CurField.SelectedIndex].Value;
 					}
@@ -1004,7 +1004,7 @@ namespace AttReport
 					DataContents.Visible = true;
 					DataContents.ImeMode = ImeMode.NoControl;
 					int newDataType;
-					if (isFieldChenged)
+					if (isFieldChanged)
 					{
 						if (int.TryParse(dtlList[CurField.SelectedIndex].Value, out newDataType))
 						{
@@ -1033,7 +1033,7 @@ namespace AttReport
 				case (int)dType.Link: // [リンク情報]の場合
 					{
 						string lList;
-						if (isFieldChenged)
+						if (isFieldChanged)
 						{
 							lList = dtlList[CurField.SelectedIndex].Value;
 							if (lList == null) lList = "";
@@ -1056,7 +1056,7 @@ namespace AttReport
 					}
 
 				case (int)dType.String: // [文字列]の場合
-					if (isFieldChenged)
+					if (isFieldChanged)
 					{
 						DataContents.Text = dtlList[CurField.SelectedIndex].Value;
 					}
@@ -1238,17 +1238,17 @@ namespace AttReport
 
 					// 対象のウィンドウをカレントにする
 
-					string filePath2 = string.Empty;
+					string wndPath = string.Empty;
 					switch (sysType)
 					{
 						// DYNAMIC
 						case Sys.IV_FILETYPE_DYNAMIC:
 							FileInfo prjInfo = new FileInfo(project);
-							filePath2 = Path.Combine(prjInfo.DirectoryName, WndList.Text);
+							wndPath = Path.Combine(prjInfo.DirectoryName, WndList.Text);
 							break;
 						// TATIC
 						case Sys.IV_FILETYPE_TATIC:
-							filePath2 = WndList.Text;
+							wndPath = WndList.Text;
 							break;
 						default:
 							MessageBox.Show("指定されたウィンドウファイルを開くことができませんでした。",
@@ -1256,11 +1256,11 @@ namespace AttReport
 							return;
 					}
 
-					Cad.OpenWnd(filePath2, false);
+					Cad.OpenWnd(wndPath, false);
 					Cad.GetSetWndName(out desWnd);
 					// Compares names case-insensitively to confirm that OpenWnd really made the
 					// requested window current.
-					if (desWnd.ToUpper() != filePath2.ToUpper())
+					if (desWnd.ToUpper() != wndPath.ToUpper())
 					{
 						MessageBox.Show("指定されたウィンドウファイルを開くことができませんでした。",
 							Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1512,9 +1512,9 @@ namespace AttReport
 			List<Cad.ObjPair> objList;
 			List<int> layList = new List<int>();
 			Dictionary<int, object> obj;
-			List<Dictionary<int, object>> objList2 = new List<Dictionary<int, object>>();
+			List<Dictionary<int, object>> rowList = new List<Dictionary<int, object>>();
 			int obj_no;
-			string lay_name;
+			string obj_name;
 			string[] facetStr;
 			string att_s;
 			string tmp;
@@ -1529,7 +1529,7 @@ namespace AttReport
 			string unit;
 			// The return value of GetSetUnits is used as the number of decimal places for every
 			// area, length, volume and surface area value.
-			int ret2 = Cad.GetSetUnits(out unit);
+			int decimals = Cad.GetSetUnits(out unit);
 
 			try
 			{
@@ -1583,7 +1583,7 @@ namespace AttReport
 					obj = new Dictionary<int, object>();
 
 					// オブジェクト名
-					Cad.GetCurObjName(out lay_name);
+					Cad.GetCurObjName(out obj_name);
 
 					//------------
 					// フィールド
@@ -1595,12 +1595,12 @@ namespace AttReport
 						{
 							// オブジェクトの場合
 							case (int)dType.Object:
-								obj.Add(x, lay_name.Trim());
+								obj.Add(x, obj_name.Trim());
 								break;
 
 							// ファセットの場合
 							case (int)dType.Facet:
-								facetStr = lay_name.Trim().Split(':');
+								facetStr = obj_name.Trim().Split(':');
 								int fCount;
 								if (int.TryParse(dtlList[x].Value, out fCount))
 								{
@@ -1643,20 +1643,20 @@ namespace AttReport
 							// 連関情報の場合
 							case (int)dType.Link:
 								{
-									string rtn;
+									string linkStr;
 									tmp = "";
-									rtn = dtlList[x].Value;
+									linkStr = dtlList[x].Value;
 									// Parts are joined with "/" in the fixed order layer link,
 									// object link, instance, whatever order the letters appear in
 									// the value. The instance part is added only for virtual
 									// objects.
-									if (!string.IsNullOrEmpty(rtn))
+									if (!string.IsNullOrEmpty(linkStr))
 									{
-										if (rtn.IndexOf("L") >= 0)
+										if (linkStr.IndexOf("L") >= 0)
 										{ // レイヤリンク番号
 											tmp = Cad.GetCurLayLink().ToString();
 										}
-										if (rtn.IndexOf("O") >= 0)
+										if (linkStr.IndexOf("O") >= 0)
 										{ // オブジェクトリンク番号
 											if (tmp != "")
 											{
@@ -1664,7 +1664,7 @@ namespace AttReport
 											}
 											tmp += Cad.GetCurObjLink().ToString();
 										}
-										if (rtn.IndexOf("I") >= 0)
+										if (linkStr.IndexOf("I") >= 0)
 										{ // インスタンスフラグ
 											if (Cad.CurObjIsVirtual())
 											{
@@ -1698,7 +1698,7 @@ namespace AttReport
 								{
 									//２件目以降は，計算式をコピー（計算式によって取得方法が
 									//大きく異なるのでメソッドから属性取得していない
-									obj.Add(x, objList2[0][x]);
+									obj.Add(x, rowList[0][x]);
 								}
 								break;
 
@@ -1711,7 +1711,7 @@ namespace AttReport
 							// 面積の場合
 							case (int)dType.Area:
 								Cad.GetCurObjArea(ref areaGet);
-								areaGet = RoundOff(areaGet, ret2);
+								areaGet = RoundOff(areaGet, decimals);
 								obj.Add(x, areaGet);
 								break;
 
@@ -1720,7 +1720,7 @@ namespace AttReport
 								try
 								{
 									Cad.GetCurObjVolume(ref volGet);
-									volGet = RoundOff(volGet, ret2);
+									volGet = RoundOff(volGet, decimals);
 									obj.Add(x, volGet);
 								}
 								catch (Exception)
@@ -1733,14 +1733,14 @@ namespace AttReport
 							// 表面積の場合
 							case (int)dType.SurfArea:
 								Cad.GetCurObjSurfArea(ref sareaGet);
-								sareaGet = RoundOff(sareaGet, ret2);
+								sareaGet = RoundOff(sareaGet, decimals);
 								obj.Add(x, sareaGet);
 								break;
 
 							// 長さの場合
 							case (int)dType.Peri:
 								Cad.GetCurObjLen(ref lenGet);
-								lenGet = RoundOff(lenGet, ret2);
+								lenGet = RoundOff(lenGet, decimals);
 								obj.Add(x, lenGet);
 								break;
 
@@ -1786,7 +1786,7 @@ namespace AttReport
 										dtlList[j].Type == (int)dType.Attrib ||
 										dtlList[j].Type == (int)dType.Link)
 									{
-										if (!objList2[i][j].ToString().Equals(obj[j].ToString()))
+										if (!rowList[i][j].ToString().Equals(obj[j].ToString()))
 										{
 											blExists = false;
 											break;
@@ -1807,9 +1807,9 @@ namespace AttReport
 											// Volume left empty after a failure) are not summed
 											// and keep the first row's value.
 											if (double.TryParse(obj[j].ToString(), out dtlValue1) &&
-												double.TryParse(objList2[i][j].ToString(), out dtlValue2))
+												double.TryParse(rowList[i][j].ToString(), out dtlValue2))
 											{
-												objList2[i][j] = dtlValue1 + dtlValue2;
+												rowList[i][j] = dtlValue1 + dtlValue2;
 											}
 										}
 									}
@@ -1825,13 +1825,13 @@ namespace AttReport
 					//------------------
 					if (!blExists)
 					{
-						objList2.Add(obj);
+						rowList.Add(obj);
 						obj_no += 1;
 					}
 
 				}
 
-				return objList2;
+				return rowList;
 
 			}
 			catch (Exception ex)
@@ -1845,7 +1845,7 @@ namespace AttReport
 				// Only the local references are cleared here. The list already returned to the
 				// caller is not affected.
 				layList = null;
-				objList2 = null;
+				rowList = null;
 			}
 		}
 
@@ -2062,7 +2062,7 @@ namespace AttReport
 				//-------------------------
 				// 最終列名セット（A, B, ...)
 				//-------------------------
-				int oNumber = objCount + 1;
+				int lastRow = objCount + 1;
 				string endField;
 				endField = exRCtoA1(dtlList.Count);
 
@@ -2072,28 +2072,28 @@ namespace AttReport
 					System.Reflection.BindingFlags.GetProperty, null, wb, null);
 				sheet = sheets.GetType().InvokeMember("Item",
 					System.Reflection.BindingFlags.GetProperty, null, sheets, new object[] { 1 });
-				object range2 = sheet.GetType().InvokeMember("Rows",
-					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "2:" + oNumber });
+				object dataRows = sheet.GetType().InvokeMember("Rows",
+					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "2:" + lastRow });
 
-				// Sorts only the data rows (2 to oNumber), leaving the header and totals in place.
+				// Sorts only the data rows (2 to lastRow), leaving the header and totals in place.
 				// Up to three keys are supported, matching the limit of three sort flags enforced
 				// elsewhere.
 				switch (sortCount)
 				{
 
 					case 1:
-						range2.GetType().InvokeMember("SortSpecial",
-							System.Reflection.BindingFlags.InvokeMethod, null, range2,
+						dataRows.GetType().InvokeMember("SortSpecial",
+							System.Reflection.BindingFlags.InvokeMethod, null, dataRows,
 							new object[] { 1, "C" + sortArray[0], 1 });
 						break;
 					case 2:
-						range2.GetType().InvokeMember("SortSpecial",
-							System.Reflection.BindingFlags.InvokeMethod, null, range2,
+						dataRows.GetType().InvokeMember("SortSpecial",
+							System.Reflection.BindingFlags.InvokeMethod, null, dataRows,
 							new object[] { 1, "C" + sortArray[0], 1, "", "C" + sortArray[1], 1 });
 						break;
 					case 3:
-						range2.GetType().InvokeMember("SortSpecial",
-							System.Reflection.BindingFlags.InvokeMethod, null, range2,
+						dataRows.GetType().InvokeMember("SortSpecial",
+							System.Reflection.BindingFlags.InvokeMethod, null, dataRows,
 							new object[] { 1, "C" + sortArray[0], 1, "", "C" + sortArray[1],
 						1, "C" + sortArray[2], 1 });
 
@@ -2103,54 +2103,54 @@ namespace AttReport
 				//-----------------------------------------------
 				// スタイル追加
 				//-----------------------------------------------
-				object range1 = sheet.GetType().InvokeMember("Range",
+				object range = sheet.GetType().InvokeMember("Range",
 					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "A1", endField + 1 });
-				range1.GetType().InvokeMember("BorderAround",
-					System.Reflection.BindingFlags.InvokeMethod, null, range1, new object[] { 1, 2 });
+				range.GetType().InvokeMember("BorderAround",
+					System.Reflection.BindingFlags.InvokeMethod, null, range, new object[] { 1, 2 });
 
 				//-----------------------------------------------
 				// スタイル追加
 				//-----------------------------------------------
-				range1 = sheet.GetType().InvokeMember("Range",
-					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "A" + oNumber, endField + oNumber });
-				object rangeBorder = range1.GetType().InvokeMember("Borders",
-					System.Reflection.BindingFlags.GetProperty, null, range1, new object[] { -4107 });
+				range = sheet.GetType().InvokeMember("Range",
+					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "A" + lastRow, endField + lastRow });
+				object rangeBorder = range.GetType().InvokeMember("Borders",
+					System.Reflection.BindingFlags.GetProperty, null, range, new object[] { -4107 });
 				rangeBorder.GetType().InvokeMember("LineStyle",
 					System.Reflection.BindingFlags.SetProperty, null, rangeBorder, new object[] { 1 });
 
 				// 格子非表示
-				object window1 = appExcel.GetType().InvokeMember("ActiveWindow",
+				object window = appExcel.GetType().InvokeMember("ActiveWindow",
 					System.Reflection.BindingFlags.GetProperty, null, appExcel, null);
-				window1.GetType().InvokeMember("DisplayGridlines",
-					System.Reflection.BindingFlags.SetProperty, null, window1, new object[] { false });
+				window.GetType().InvokeMember("DisplayGridlines",
+					System.Reflection.BindingFlags.SetProperty, null, window, new object[] { false });
 
 				//------------------------
 				// ジェネラル
 				//------------------------
-				object range3 = appExcel.GetType().InvokeMember("Cells",
+				object cells = appExcel.GetType().InvokeMember("Cells",
 					System.Reflection.BindingFlags.GetProperty, null, appExcel, null);
-				range3.GetType().InvokeMember("Select",
-					System.Reflection.BindingFlags.InvokeMethod, null, range3, null);
-				object selection1 = appExcel.GetType().InvokeMember("Selection",
+				cells.GetType().InvokeMember("Select",
+					System.Reflection.BindingFlags.InvokeMethod, null, cells, null);
+				object selection = appExcel.GetType().InvokeMember("Selection",
 					System.Reflection.BindingFlags.GetProperty, null, appExcel, null);
-				selection1.GetType().InvokeMember("NumberFormatLocal",
-					System.Reflection.BindingFlags.SetProperty, null, selection1, new object[] { "G/標準" });
+				selection.GetType().InvokeMember("NumberFormatLocal",
+					System.Reflection.BindingFlags.SetProperty, null, selection, new object[] { "G/標準" });
 
 				//---------------------------------
 				// セル幅調整
 				//---------------------------------
-				object range4 = sheet.GetType().InvokeMember("Columns",
+				object columns = sheet.GetType().InvokeMember("Columns",
 					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "A:" + endField });
-				range4.GetType().InvokeMember("AutoFit",
-					System.Reflection.BindingFlags.InvokeMethod, null, range4, null);
+				columns.GetType().InvokeMember("AutoFit",
+					System.Reflection.BindingFlags.InvokeMethod, null, columns, null);
 
 				//--------------------------------
 				// カーソル移動
 				//--------------------------------
-				range1 = sheet.GetType().InvokeMember("Range",
+				range = sheet.GetType().InvokeMember("Range",
 					System.Reflection.BindingFlags.GetProperty, null, sheet, new object[] { "A1" });
-				range1.GetType().InvokeMember("Select",
-					System.Reflection.BindingFlags.InvokeMethod, null, range1, null);
+				range.GetType().InvokeMember("Select",
+					System.Reflection.BindingFlags.InvokeMethod, null, range, null);
 
 				//-------------------------------
 				// Excelウィンドウの状態が最小化のとき、「標準」に戻す
@@ -2220,7 +2220,7 @@ namespace AttReport
 			// zero digit. A remainder of 0 stands for Z and borrows one from the quotient. For
 			// example, 28 gives remainder 2 (B) and then 1 (A), so "AB". 26 gives remainder 0,
 			// which becomes Z with 0 left, so "Z". 0 or less returns an empty string.
-			string exRCtoA1 = string.Empty;
+			string letters = string.Empty;
 			int endN;
 			while (num > 0)
 			{
@@ -2231,9 +2231,9 @@ namespace AttReport
 					endN = 26;
 					num -= 1;
 				}
-				exRCtoA1 = (char)(0x41 + (endN - 1)) + exRCtoA1;
+				letters = (char)(0x41 + (endN - 1)) + letters;
 			}
-			return exRCtoA1;
+			return letters;
 		}
 
 		//*************************************************************
@@ -2269,10 +2269,10 @@ namespace AttReport
 				wf.WriteLine("F;P0;DG0G10;SM0;G;M255");
 				// The declared row count is the header plus the objects, plus one more when a
 				// totals row may be written. For example, 4 objects with totals declares Y6.
-				int objCount = objList.Count + 1;
+				int rowCount = objList.Count + 1;
 				if (totalFlag)
-					objCount += 1;
-				wf.WriteLine("B;Y" + objCount.ToString() + ";X" + dtlList.Count.ToString());
+					rowCount += 1;
+				wf.WriteLine("B;Y" + rowCount.ToString() + ";X" + dtlList.Count.ToString());
 
 				// ヘッダ列 幅設定
 				for (int i = 0; i < dtlList.Count; i++)
@@ -2321,25 +2321,25 @@ namespace AttReport
 						{
 							// 複数行文字列を出力可能に変更
 							int p = 0;
-							string lvSubItemList = string.Empty;
+							string cellText = string.Empty;
 							int index = 0;
 							while (index >= 0)
 							{
 								index = objList[itemNum - 2][i].ToString().IndexOf("\n", p);
 								if (index >= 0)
 								{
-									lvSubItemList = lvSubItemList +
+									cellText = cellText +
 										objList[itemNum - 2][i].ToString().Substring(p, index - p) + cr;
 								}
 								else
 								{
-									lvSubItemList = lvSubItemList + objList[itemNum - 2][i].ToString().Substring(p);
+									cellText = cellText + objList[itemNum - 2][i].ToString().Substring(p);
 								}
 								// When no newline remains, index is -1, so p becomes 0 and the
 								// loop ends because index < 0.
 								p = index + "\n".Length;
 							}
-							wf.WriteLine("C;Y" + itemNum + ";X" + j + ";K\"" + lvSubItemList + "\"");
+							wf.WriteLine("C;Y" + itemNum + ";X" + j + ";K\"" + cellText + "\"");
 						}
 					}
 				}
@@ -2526,16 +2526,16 @@ namespace AttReport
 				// 見出しTextBoxに値をセット
 				Header.Text = dtlList[CurField.SelectedIndex].Caption;
 				// 種類ComboBox値をセット
-				int dType = dtlList[CurField.SelectedIndex].Type;
+				int fieldType = dtlList[CurField.SelectedIndex].Type;
 				// If the type does not change, the SelectedIndexChanged event does not fire. The
 				// editors are then refreshed directly from the stored field.
-				if (dType == (int)DataType.SelectedValue)
+				if (fieldType == (int)DataType.SelectedValue)
 				{
 					ChangeDataType(true);
 				}
 				else
 				{
-					DataType.SelectedValue = dType;
+					DataType.SelectedValue = fieldType;
 				}
 				dataGridView1.Rows[(int)dataType.Header].
 					Cells[CurField.SelectedIndex].Selected = true;
@@ -2958,7 +2958,7 @@ namespace AttReport
 				}
 
 				int r;
-				string tmpStr;
+				string columnName;
 				//列の追加と削除
 				if (dataGridView1.ColumnCount == num)
 				{
@@ -2979,8 +2979,8 @@ namespace AttReport
 				{
 					for (r = dataGridView1.ColumnCount; r < num; r++)
 					{
-						tmpStr = "Column" + (dataGridView1.ColumnCount + 1);
-						dataGridView1.Columns.Add(tmpStr, (dataGridView1.ColumnCount + 1).ToString());
+						columnName = "Column" + (dataGridView1.ColumnCount + 1);
+						dataGridView1.Columns.Add(columnName, (dataGridView1.ColumnCount + 1).ToString());
 						dataGridView1.Columns[(dataGridView1.ColumnCount - 1)].Width = 60;
 						dataGridView1.Columns[(dataGridView1.ColumnCount - 1)].SortMode =
 							DataGridViewColumnSortMode.NotSortable;
