@@ -277,7 +277,7 @@ namespace AttReport
 				string[] parts = command.Split('|');
 				if (parts.Length > 0)
 				{
-					filePath = (parts[0].Trim());
+					filePath = parts[0].Trim();
 				}
 				if (parts.Length > 1)
 				{
@@ -392,7 +392,7 @@ namespace AttReport
 			fraLink.Visible = false;
 			this.Top = 0; // 画面上の最上部から表示させる
 			this.Left = 0;
-			this.Height = (int)(fraReportList.Top + fraReportList.Height + 50);
+			this.Height = fraReportList.Top + fraReportList.Height + 50;
 			// Formサイズ調整用
 			this.Height -= 19;
 
@@ -605,8 +605,7 @@ namespace AttReport
 					WithHittableLay.Checked = true;
 				}
 
-				string tmp = inifile.ReadString("Select", "SetEditObject", "**");
-				SetEditObj.Text = tmp;
+				SetEditObj.Text = inifile.ReadString("Select", "SetEditObject", "**");
 
 				string tmpnum = inifile.ReadString("Field", "NumOfField", "1");
 				NumOfField.Text = tmpnum;
@@ -1230,7 +1229,7 @@ namespace AttReport
 						}
 						else
 						{
-							MessageBox.Show("MicroGDSと検索対象のプロジェクト" + "を同じにしてから「実行」してください。",
+							MessageBox.Show("MicroGDSと検索対象のプロジェクトを同じにしてから「実行」してください。",
 								Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 							return;
 						}
@@ -1535,7 +1534,7 @@ namespace AttReport
 			{
 				int p;
 				bool blOK;
-				string lStat = default(string);
+				string lStat = null;
 
 				//--------------------------
 				// 表示制限のレイヤーを検索
@@ -1591,7 +1590,7 @@ namespace AttReport
 					for (int x = 0; x < dtlList.Count; x++)
 					{
 						//種別を判別
-						switch ((int)dtlList[x].Type)
+						switch (dtlList[x].Type)
 						{
 							// オブジェクトの場合
 							case (int)dType.Object:
@@ -1746,8 +1745,7 @@ namespace AttReport
 
 							//文字列入力の場合
 							case (int)dType.String:
-								tmp = dtlList[x].Value;
-								obj.Add(x, tmp);
+								obj.Add(x, dtlList[x].Value);
 								break;
 							default:
 								MessageBox.Show("種類が選ばれていません。",
@@ -2280,7 +2278,7 @@ namespace AttReport
 					int j = i + 1;
 					// FieldSize is the longest non-formula value seen during the scan. Four
 					// characters of padding are added to it.
-					int width = (dtlList[i].FieldSize + 4);
+					int width = dtlList[i].FieldSize + 4;
 					wf.WriteLine("F;W" + j + " " + j + " " + width);
 				}
 				// Ｎｏ左揃え ここから
@@ -2353,9 +2351,9 @@ namespace AttReport
 						wf.WriteLine("F;STM0;Y" + rNum + ";X" + j);
 						if (dtlList[i].Total)
 						{
-							// The offset works out to -Count. With 4 objects the totals row is 6,
+							// The offset is -Count. With 4 objects the totals row is 6,
 							// so R[-4]C:R[-1]C sums rows 2 to 5 of the same column.
-							wf.WriteLine("C;ESUM(R[" + (1 - objList.Count - 1).ToString() + "]C:R[-1]C)");
+							wf.WriteLine("C;ESUM(R[" + (-objList.Count).ToString() + "]C:R[-1]C)");
 						}
 					}
 				}
@@ -2433,7 +2431,7 @@ namespace AttReport
 				}
 				// Converts the 1-based target field into a column offset. Field 3 referenced from
 				// field 5 (i = 4) gives RC[-2].
-				ret += "R" + "C" + "[" + (int)(def.LVal - (i + 1)) + "]";
+				ret += "RC[" + (int)(def.LVal - (i + 1)) + "]";
 			}
 			// The operator comes from dtlList[i], which is the same entry the caller passed as
 			// def.
@@ -2489,7 +2487,7 @@ namespace AttReport
 				}
 				// Uses the same offset rule as the left side. Field 6 referenced from field 5
 				// gives RC[1].
-				ret += "R" + "C" + "[" + (int)(def.RVal - (i + 1)) + "]";
+				ret += "RC[" + (int)(def.RVal - (i + 1)) + "]";
 			}
 
 			return ret;
@@ -2921,7 +2919,7 @@ namespace AttReport
 		{
 			// Accepts only the ASCII digits 0 to 9 (character codes 48 to 57). Every other key is
 			// discarded.
-			if (((int)eventArgs.KeyChar < 48) || ((int)eventArgs.KeyChar > 57))
+			if ((eventArgs.KeyChar < 48) || (eventArgs.KeyChar > 57))
 			{
 				eventArgs.Handled = true;
 			}

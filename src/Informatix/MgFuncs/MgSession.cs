@@ -60,11 +60,7 @@ namespace Informatix.MgFuncs
 		// 戻り値は起動しているプロセスの数。0または正数
 		public static int GetSessionCount()
 		{
-			int retCnt;
-
-			retCnt = Cad.GetSessionCount();
-
-			return retCnt;
+			return Cad.GetSessionCount();
 		}
 
 		/// <summary>
