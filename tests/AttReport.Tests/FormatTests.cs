@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AttReport.Tests
 {
-	/// <summary>Jobs 2 to 4: define a report, save its definition, open one.</summary>
+	/// <summary>Define a report, save its definition, open one.</summary>
 	public class FormatTests
 	{
 		[Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AttReport.Tests
 {
-	/// <summary>Jobs 5 to 8: run the report to SYLK or Excel, in auto mode, on another window.</summary>
+	/// <summary>Run the report to SYLK or Excel, in auto mode, on another window.</summary>
 	public class ReportTests
 	{
 		private static readonly string[] Drawing =

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AttReport.Tests
 {
-	/// <summary>Job 1: start, attach to the CAD session and read the drawing.</summary>
+	/// <summary>Start: attach to the CAD session and read the drawing.</summary>
 	public class StartTests
 	{
 		internal static readonly string[] Drawing =
