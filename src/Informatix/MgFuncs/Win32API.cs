@@ -15,7 +15,7 @@ namespace Informatix.MgFuncs
 		delegate bool EnumWindowsProc(IntPtr hWnd, int lParam);
 
 		[DllImport("user32.dll", EntryPoint = "EnumWindows")]
-		private static extern int EnumWindows(EnumWindowsProc x, int y);
+		private static extern int EnumWindows(EnumWindowsProc lpEnumFunc, int lParam);
 
 		[DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId")]
 		private static extern int GetWindowThreadProcessId(IntPtr hWnd, ref int lpdwProcessId);
